@@ -67,7 +67,7 @@ public class Level1End : MonoBehaviour {
         PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 100);
 
 
-        yield return new WaitForSeconds(3);
+        yield return new WaitForSecondsRealtime(3);
         winText.SetActive(false);
         fireworks.SetActive(false);
         bikeUI.SetActive(false);

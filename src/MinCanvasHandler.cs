@@ -276,7 +276,7 @@ public class MinCanvasHandler : MonoBehaviour {
     public void LevelHandler(int levelNumber)
     {
         GameObject.Find("Main Camera").GetComponent<AudioSource>().PlayOneShot(buttonClip);
-        levelIndex = levelNumber;
+        global::careerlevels.careerlevelindex = levelNumber;
         levelSelect.SetActive(false);
         objectiveScreen.SetActive(true);
     }
@@ -284,7 +284,7 @@ public class MinCanvasHandler : MonoBehaviour {
     public void RaceLevelHandler(int levelNumber)
     {
         GameObject.Find("Main Camera").GetComponent<AudioSource>().PlayOneShot(buttonClip);
-        raceLevelIndex = levelNumber;
+        racelevels.racelevelindex = levelNumber;
         raceLevelSelect.SetActive(false);
         objectiveScreen.SetActive(true);
     }

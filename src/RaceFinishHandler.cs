@@ -112,9 +112,9 @@ public class RaceFinishHandler : MonoBehaviour {
     {
         // Raises the unlock count to index + 1 only if it is not already past that, capped below
         // index 10. Index 3 with a stored 3 becomes 4; a stored 5 stays 5.
-        if (PlayerPrefs.GetInt("UnlockRaceLevels") <= MinCanvasHandler.raceLevelIndex && MinCanvasHandler.raceLevelIndex < 10)
+        if (PlayerPrefs.GetInt("UnlockRaceLevels") <= racelevels.racelevelindex && racelevels.racelevelindex < 10)
         {
-            PlayerPrefs.SetInt("UnlockRaceLevels", MinCanvasHandler.raceLevelIndex + 1);
+            PlayerPrefs.SetInt("UnlockRaceLevels", racelevels.racelevelindex + 1);
         }
 
         // Each win adds 100 cash, replays included.

@@ -21,7 +21,7 @@ public class careerlevelopponent : MonoBehaviour {
 		if (MinCanvasHandler.timeAttack) {
 			GameObject.FindGameObjectWithTag ("Player Master").transform.position = careerposition [careerlevels.careerlevelindex - 1].transform.position;
 		} else if (MinCanvasHandler.race) {
-			GameObject.FindGameObjectWithTag ("Player Master").transform.position = careerposition [racelevels.racelevelindex - 1].transform.position;
+			GameObject.FindGameObjectWithTag ("Player Master").transform.position = raceposition [racelevels.racelevelindex - 1].transform.position;
 		}
 			
 	}
