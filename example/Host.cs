@@ -55,11 +55,11 @@ public static partial class Host
 
     static float Number(string word) { return float.Parse(word, CultureInfo.InvariantCulture); }
 
-    /// <summary>A button press: METHOD, with its argument, on the component of the active object that has it.</summary>
-    public static void Click(string name, string method, string argument = null)
+    /// <summary>A button press: METHOD, with its argument, on the component of the active object that has it; false if none has.</summary>
+    public static bool Click(string name, string method, string argument = null)
     {
         GameObject target = GameObject.Find(name);
-        if (target == null) { Console.WriteLine("no active object " + name); return; }
+        if (target == null) { Console.WriteLine("no active object " + name); return false; }
         foreach (MonoBehaviour behaviour in target.GetComponents<MonoBehaviour>())
         {
             MethodInfo handler = behaviour.GetType().GetMethod(method);
@@ -67,21 +67,23 @@ public static partial class Host
             object[] arguments = handler.GetParameters()
                 .Select(p => Convert.ChangeType(argument, p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
             Engine.Frame(0f, () => handler.Invoke(behaviour, arguments));
-            return;
+            return true;
         }
         Console.WriteLine("no method " + method + " on " + name);
+        return false;
     }
 
-    public static void Enter(string trigger, string name) { Contact(trigger, name, true); }
+    public static bool Enter(string trigger, string name) { return Contact(trigger, name, true); }
 
-    public static void Leave(string trigger, string name) { Contact(trigger, name, false); }
+    public static bool Leave(string trigger, string name) { return Contact(trigger, name, false); }
 
-    static void Contact(string trigger, string name, bool enters)
+    static bool Contact(string trigger, string name, bool enters)
     {
         GameObject target = GameObject.Find(trigger), other = GameObject.Find(name);
         Collider collider = other == null ? null : other.GetComponent<Collider>();
-        if (target == null || collider == null) { Console.WriteLine("no active trigger " + trigger + " or collider " + name); return; }
+        if (target == null || collider == null) { Console.WriteLine("no active trigger " + trigger + " or collider " + name); return false; }
         Engine.Frame(0f, () => Engine.Contact(target, collider, enters));
+        return true;
     }
 
     public static void Wait(float seconds)

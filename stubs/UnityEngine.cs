@@ -253,11 +253,12 @@ namespace UnityEngine
                 if (o.transform.parent == null) Refresh(o);
         }
 
-        /// <summary>One frame of the given length: Start, trigger stays, the input, Update, Invokes, coroutines, then a scene load.</summary>
+        /// <summary>One frame of the given length: Start (also for what a Start switches on), trigger stays, the input, Update, Invokes, coroutines, then a scene load.</summary>
         public static void Frame(float step, Action input = null)
         {
-            foreach (MonoBehaviour b in behaviours.ToList())
-                if (b.gameObject.live && b.enabled && !b.started)
+            List<MonoBehaviour> starting;
+            while ((starting = behaviours.Where(b => b.gameObject.live && b.enabled && !b.started).ToList()).Count > 0)
+                foreach (MonoBehaviour b in starting)
                 {
                     b.started = true;
                     Send(b, "Start");
