@@ -55,11 +55,17 @@ public class GameTests
         Click("Canvas", "mode", mode);
     }
 
-    /// <summary>From the main menu into a level of the mode, past its objective.</summary>
-    static void StartLevel(string mode, int level, bool pastObjective = true)
+    /// <summary>From the main menu to the rider shop, with a level of the mode chosen.</summary>
+    static void RiderShop(string mode = "career", int level = 2)
     {
         Menu(mode);
         Click(mode == "career" ? "CareerLevels" : "RaceLevels", "play", level.ToString());
+    }
+
+    /// <summary>From the main menu into a level of the mode, past its objective.</summary>
+    static void StartLevel(string mode, int level, bool pastObjective = true)
+    {
+        RiderShop(mode, level);
         Click("Canvas", "OnNextClick");
         Click("BikeSelect", "buttons", "next");
         if (pastObjective) Click("Objective", "next");
@@ -178,8 +184,7 @@ public class GameTests
     [Fact]
     public void RiderShopWrapsShowsPricesSellsAndLeadsOnWithAnOwnedRider()
     {
-        Menu("career");
-        Click("CareerLevels", "play", "2");
+        RiderShop();
         Click("RiderSelect", "OnPreviousBike");
         Assert.Equal(9, BikeScreenHandler.bikeselected);
         Assert.True(Active("Canvas/RiderSelect/Rider9"));
@@ -204,8 +209,7 @@ public class GameTests
     [Fact]
     public void RidersCostAHundredTimesTheirNumberAndAShortBalanceChargesNothing()
     {
-        Menu("career");
-        Click("CareerLevels", "play", "2");
+        RiderShop();
         PlayerPrefs.SetInt("TotalCash", 5400);
         for (int rider = 1; rider <= 9; rider++)
         {
@@ -229,8 +233,7 @@ public class GameTests
     [Fact]
     public void BikePurchaseNeeds6000Coins()
     {
-        Menu("career");
-        Click("CareerLevels", "play", "2");
+        RiderShop();
         PlayerPrefs.SetInt("TotalCash", 5999);
         Click("RiderSelect", "OnBuy");
         Assert.Equal(5999, Cash);
@@ -248,8 +251,7 @@ public class GameTests
     [Fact]
     public void FreeCoinsComeFromACompletedVideo()
     {
-        Menu("career");
-        Click("CareerLevels", "play", "2");
+        RiderShop();
         Click("RiderSelect", "OnWatchVideo");
         Assert.True(Active("Canvas/RiderSelect/VideoBox"));
         Click("RiderSelect", "VideoButton");
@@ -275,8 +277,7 @@ public class GameTests
     [Fact]
     public void BikeChoiceTogglesAndLoadsTheCutsceneOnlyForLevelOne()
     {
-        Menu("career");
-        Click("CareerLevels", "play", "2");
+        RiderShop();
         Click("Canvas", "OnNextClick");
         Click("BikeSelect", "nextbike");
         Assert.Equal(1, motoselectionhandler.bikenumber);
