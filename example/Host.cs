@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using FluffyUnderware.Curvy.Controllers;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -116,9 +117,29 @@ public static partial class Host
         foreach (GameObject o in Engine.objects.Where(o => o.activeInHierarchy))
         {
             Text text = o.GetComponent<Text>();
-            Console.WriteLine(Path(o) + (text != null ? " \"" + text.text + "\"" : ""));
+            Console.WriteLine(Path(o) + (text != null ? " \"" + text.text + "\"" : "") + Holds(o));
         }
     }
+
+    /// <summary>What the scripts set on an object: its place and turn when not zero, splash size, animation parameters, spline speed.</summary>
+    static string Holds(GameObject o)
+    {
+        string held = Vector(" position ", o.transform.position) + Vector(" rotation ", o.transform.rotation.eulerAngles);
+        ParticleSystem particles = o.GetComponent<ParticleSystem>();
+        if (particles != null) held += " startSize " + Value(particles.startSize);
+        Animator animator = o.GetComponent<Animator>();
+        if (animator != null) foreach (var parameter in animator.parameters) held += " " + parameter.Key + "=" + Value(parameter.Value);
+        SplineController spline = o.GetComponent<SplineController>();
+        if (spline != null) held += " spline speed " + Value(spline.Speed) + (spline.enabled ? "" : " off");
+        return held;
+    }
+
+    static string Vector(string name, Vector3 v)
+    {
+        return v.x == 0f && v.y == 0f && v.z == 0f ? "" : name + "(" + Value(v.x) + ", " + Value(v.y) + ", " + Value(v.z) + ")";
+    }
+
+    static string Value(object value) { return Convert.ToString(value, CultureInfo.InvariantCulture); }
 
     static string Path(GameObject o)
     {
