@@ -23,8 +23,8 @@ public class BikeScreenHandler : MonoBehaviour
     public AudioClip buttonClip;
 
     /// <summary>
-    /// Static so LevelHandler can read the choice after the game scene loads. It lasts for the
-    /// session and is not saved.
+    /// Static so LevelHandler can read the choice after the game scene loads. It lasts until the
+    /// bike screen starts again and is not saved.
     /// </summary>
     public static int bikeselected = 0;
   
@@ -36,14 +36,15 @@ public class BikeScreenHandler : MonoBehaviour
         Time.timeScale = 1f;
             coins.text = PlayerPrefs.GetInt("TotalCash").ToString();
 
-                 // Every bike is hidden and only bike 0 is shown. bikes needs at least one
-                 // element.
+                 // Every bike is hidden and only bike 0 is shown and selected. bikes needs at least
+                 // one element.
                  for (int a = 0; a < bikes.Length; a++)
                  {
                    bikes[a].SetActive(false);
 
                    }
 
+            bikeselected = 0;
             bikes[0].SetActive(true);
     }
 	

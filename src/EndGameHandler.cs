@@ -7,6 +7,7 @@ public class EndGameHandler : MonoBehaviour
 
     public void OnRestartClick()
     {
+        RaceTimerHandler.raceStart = false;
         SceneManager.LoadScene("Game");
     }
 
@@ -16,6 +17,7 @@ public class EndGameHandler : MonoBehaviour
         MinCanvasHandler.race = false;
         MinCanvasHandler.timeAttack = false;
         MinCanvasHandler.freeRun = false;
+        RaceTimerHandler.raceStart = false;
         SceneManager.LoadScene("Main Menu");
         // LoadScene finishes on the next frame, so the ad is requested before the scene changes.
         HZIncentivizedAd.Show();

@@ -312,6 +312,7 @@ public class MinCanvasHandler : MonoBehaviour {
             levelSelect.SetActive(true);
         }
         characterselection.SetActive(false);
+        objectiveScreen.SetActive(false);
         HZInterstitialAd.Show();
     }
 

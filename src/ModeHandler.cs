@@ -31,6 +31,7 @@ public class ModeHandler : MonoBehaviour {
 		switch (mode) {
         case "career":            
             MinCanvasHandler.timeAttack = true;
+            MinCanvasHandler.race = false;
             modeSelect.SetActive(false);
             careerlevel.SetActive(true);           
             isTimeMode = true;
@@ -45,6 +46,7 @@ public class ModeHandler : MonoBehaviour {
 			if(PlayerPrefs.GetInt("UnlockLevels") >= 5)
 			{
                 MinCanvasHandler.race = true;
+                MinCanvasHandler.timeAttack = false;
 				modeSelect.SetActive(false);
                 racelevel.SetActive(true);
                 isRace = true;

@@ -14,7 +14,7 @@ public class PositionCalculation : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Each tagged arrival overwrites finalPosition, so GetPosition reports the last one.
+	/// The player's arrival sets finalPosition; Opponent1 counts only when it arrives before the player.
 	/// </summary>
 	void OnTriggerEnter(Collider other)
     {
@@ -26,7 +26,7 @@ public class PositionCalculation : MonoBehaviour {
             finalPosition = number+1;
         }
 
-        else if(other.tag == "Opponent1")
+        else if(other.tag == "Opponent1" && finalPosition == 0)
         {
             position.text = "You Lose";
             finalPosition = number+2;

@@ -5,7 +5,8 @@ using UnityEngine.UI;
 public class RaceTimerHandler : MonoBehaviour {
 
     /// <summary>
-    /// Static. PauseHandler and RaceFinishHandler set it false, which lets a new countdown run.
+    /// Static. The restart and main menu buttons and RaceFinishHandler set it false, which lets a new
+    /// countdown run.
     /// </summary>
     public static bool raceStart = false;
     public Text raceTimer;

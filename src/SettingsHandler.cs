@@ -12,8 +12,7 @@ public class SettingsHandler : MonoBehaviour {
 
 	void Start ()
 	{
-		isTilt = false;
-		isArrows = true;
+		isArrows = !isTilt;
 	}
 
 	public void OnSettings()

@@ -186,6 +186,7 @@ public class TimerHandler : MonoBehaviour {
 		GameObject.Find("Master").GetComponent<AudioSource>().PlayOneShot(buttonClip);
 		Time.timeScale = 1f;
 		BikeUIHandler.bikespeedcalculator = false;
+		RaceTimerHandler.raceStart = false;
 		gameOver.SetActive (false);
 		loading.SetActive (true);
 		Invoke ("hideloading", 5f);

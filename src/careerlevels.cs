@@ -15,6 +15,7 @@ public class careerlevels : MonoBehaviour {
 	public void play (int number)
 	{
 		careerlevelindex = number;
+		racelevels.racelevelindex = 0;
 		characterselectionscreen.SetActive (true);
 		careerlevel.SetActive (false);
 

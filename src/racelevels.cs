@@ -15,6 +15,7 @@ public class racelevels : MonoBehaviour {
 	public void play (int number)
 	{
 		racelevelindex = number;
+		careerlevels.careerlevelindex = 0;
 		characterselectionscreen.SetActive (true);
 		racelevel.SetActive (false);
 		Heyzap.HZInterstitialAd.Show ();

@@ -111,6 +111,8 @@ public class GameTests
         Click("Canvas", "OnClose");
         Assert.False(Active("Canvas/Settings"));
         Click("Canvas", "OnTilt");
+        Load("Main Menu");
+        Wait(Step);
         Assert.True(SettingsHandler.isTilt && !SettingsHandler.isArrows);
         Click("Canvas", "OnArrows");
         Assert.True(SettingsHandler.isArrows && !SettingsHandler.isTilt);
@@ -179,6 +181,8 @@ public class GameTests
         Click("Canvas", "RaceLevelHandler", "4");
         Assert.Equal(4, racelevels.racelevelindex);
         Assert.True(Active("Canvas/Objective"));
+        Click("Canvas", "OnBackObjClick");
+        Assert.False(Active("Canvas/Objective"));
     }
 
     [Fact]
@@ -316,9 +320,11 @@ public class GameTests
     public void LevelStartsWithTheChosenLevelBikeAndRiderFrozenUntilTheObjective()
     {
         PlayerPrefs.SetInt("fourthcharacter", 1);
-        BikeScreenHandler.bikeselected = 3;
-        motoselectionhandler.bikenumber = 1;
-        StartLevel("career", 4, false);
+        RiderShop("career", 4);
+        for (int rider = 1; rider <= 3; rider++) Click("RiderSelect", "OnNextBike");
+        Click("Canvas", "OnNextClick");
+        Click("BikeSelect", "nextbike");
+        Click("BikeSelect", "buttons", "next");
         Wait(Step);
         Assert.True(Active("Level4"));
         Assert.False(Active("Level1"));
@@ -335,9 +341,17 @@ public class GameTests
         Assert.False(Active("Objective"));
         Assert.Equal(1f, Time.timeScale);
 
-        BikeScreenHandler.bikeselected = 0;
-        StartRace(2);
+        // Back in the menu the shop starts at rider 0; a race chosen after the career list starts on its spawn.
+        PlayerPrefs.SetInt("UnlockLevels", 5);
+        Menu("career");
+        Click("Canvas", "OnBackLevelClick");
+        Click("Canvas", "mode", "race");
+        Click("RaceLevels", "play", "2");
+        Click("Canvas", "OnNextClick");
+        Click("BikeSelect", "buttons", "next");
+        Click("Objective", "next");
         Assert.True(Active("Race2"));
+        Assert.True(Active("Player Master/Rider0"));
         Assert.Equal(Find("Race2/Spawn").transform.position, Find("Player Master").transform.position);
     }
 
@@ -539,7 +553,9 @@ public class GameTests
         PlayerPrefs.SetInt("UnlockRaceLevels", 2);
         StartRace(2);
         WinRace();
+        Enter("LastPoint", "Opponent1");
         Assert.Equal("You WOn", Shown("HUD/Position"));
+        Assert.False(Active("GameOver"));
         Assert.True(Active("RaceFinish"));
         Assert.True(Active("Fireworks"));
         Wait(3f);
