@@ -6,20 +6,20 @@ public class EnemyAnimationHandler : MonoBehaviour
 
     public GameObject oppPlayer;
 
-    float temp;
+    float speed;
 
     void Start()
     {
 
-        temp = oppPlayer.GetComponent<SplineController>().Speed;
+        speed = oppPlayer.GetComponent<SplineController>().Speed;
 
     }
 
     void Update()
     {
         // Read every frame, so the animation follows changes to the opponent's spline speed.
-        temp = oppPlayer.GetComponent<SplineController>().Speed;
-        this.GetComponent<Animator>().SetFloat("speed", temp);
+        speed = oppPlayer.GetComponent<SplineController>().Speed;
+        this.GetComponent<Animator>().SetFloat("speed", speed);
     }
 
 

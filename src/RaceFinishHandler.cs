@@ -85,8 +85,7 @@ public class RaceFinishHandler : MonoBehaviour {
     {
         // The result comes from lastPoint's PositionCalculation. If it never triggered, it returns
         // 0, which takes the loss branch.
-        int temp = lastPoint.GetComponent<PositionCalculation>().GetPosition();
-        if(temp == 1)
+        if(lastPoint.GetComponent<PositionCalculation>().GetPosition() == 1)
         {
             fireworks.SetActive(true);
             RaceFinishScreen.SetActive(true);
