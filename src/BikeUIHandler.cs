@@ -12,7 +12,7 @@ public class BikeUIHandler : MonoBehaviour
     int gearst;
     float thisAngle;
 
-    public static bool bikespeedcalculator;
+    public static bool bikeStopped;
 
     // Use this for initialization
     void Start () {
@@ -26,7 +26,7 @@ public class BikeUIHandler : MonoBehaviour
         speed.text = ((int)BikeControl.speedTemp).ToString();
         // After the finish, Level1End sets this flag. Speed is then zeroed each frame, so the gear
         // falls to N.
-        if(bikespeedcalculator)
+        if(bikeStopped)
         {
             BikeControl.speedTemp = 0;
         }

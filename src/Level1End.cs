@@ -36,7 +36,7 @@ public class Level1End : MonoBehaviour {
         GameObject.FindGameObjectWithTag("Player Master").GetComponent<AudioSource>().enabled = false;
         levelFinish.SetActive(true);
         // Makes BikeUIHandler zero the speed so the dashboard reads N after the finish.
-        BikeUIHandler.bikespeedcalculator = true;
+        BikeUIHandler.bikeStopped = true;
         winText.SetActive(true);
         timer.SetActive(false);
         fireworks.SetActive(true);

@@ -18,13 +18,13 @@ public class LevelCompleteHandler : MonoBehaviour {
         levelSelectLoad = true;
         RaceScreenHandler.raceLevelLoad = false;
         SceneManager.LoadScene("Main Menu");
-        BikeUIHandler.bikespeedcalculator = false;
+        BikeUIHandler.bikeStopped = false;
         HZIncentivizedAd.Show();
     }
 
     public void OnMainMenu()
     {
-        BikeUIHandler.bikespeedcalculator = false;
+        BikeUIHandler.bikeStopped = false;
         Time.timeScale = 1;
         GameObject.Find("Master").GetComponent<AudioSource>().PlayOneShot(buttonClip);
         levelSelectLoad = false;
@@ -38,7 +38,7 @@ public class LevelCompleteHandler : MonoBehaviour {
 
     public void OnRestart()
     {
-        BikeUIHandler.bikespeedcalculator = false;
+        BikeUIHandler.bikeStopped = false;
          Time.timeScale = 1;
         GameObject.Find("Master").GetComponent<AudioSource>().PlayOneShot(buttonClip);
         SceneManager.LoadScene("Game");

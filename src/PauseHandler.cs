@@ -20,9 +20,9 @@ public class PauseHandler : MonoBehaviour {
 
     public void OnResumeClickPause()
     {
-        // bikespeedcalculator is true only while the pause menu is open; every exit path clears
+        // bikeStopped is true only while the pause menu is open; every exit path clears
         // it.
-        BikeUIHandler.bikespeedcalculator = false;
+        BikeUIHandler.bikeStopped = false;
         GameObject.FindGameObjectWithTag("Player Master").GetComponent<AudioSource>().enabled = true;
         GameObject.Find("Master").GetComponent<AudioSource>().PlayOneShot(buttonClip);
         pauseMenu.SetActive(false);
@@ -38,7 +38,7 @@ public class PauseHandler : MonoBehaviour {
 
     public void OnMainMenuClickPause()
     {
-        BikeUIHandler.bikespeedcalculator = false;
+        BikeUIHandler.bikeStopped = false;
         GameObject.Find("Master").GetComponent<AudioSource>().PlayOneShot(buttonClip);
         // Reset before loading, or the main menu would open with time frozen at 0.
         Time.timeScale = 1f;       
@@ -51,7 +51,7 @@ public class PauseHandler : MonoBehaviour {
     }
     public void OnRestartClickPause()
     {
-        BikeUIHandler.bikespeedcalculator = false;
+        BikeUIHandler.bikeStopped = false;
         // The pause click disabled the player's audio; it is re-enabled before the restart.
         GameObject.FindGameObjectWithTag("Player Master").GetComponent<AudioSource>().enabled = true;
         GameObject.Find("Master").GetComponent<AudioSource>().PlayOneShot(buttonClip);
@@ -63,7 +63,7 @@ public class PauseHandler : MonoBehaviour {
 
     public void OnPauseClick()
     {
-        BikeUIHandler.bikespeedcalculator = true;
+        BikeUIHandler.bikeStopped = true;
         GameObject.FindGameObjectWithTag("Player Master").GetComponent<AudioSource>().enabled = false;
         GameObject.Find("Master").GetComponent<AudioSource>().PlayOneShot(buttonClip);
         pauseMenu.SetActive(true);

@@ -19,7 +19,7 @@ public class RaceScreenHandler : MonoBehaviour {
 	
     public void OnNext()
     {
-        BikeUIHandler.bikespeedcalculator = false;
+        BikeUIHandler.bikeStopped = false;
         GameObject.FindGameObjectWithTag("Player Master").GetComponent<AudioSource>().enabled = true;
         GameObject.Find("Master").GetComponent<AudioSource>().PlayOneShot(buttonClip);
         raceLevelLoad = true;
@@ -54,7 +54,7 @@ public class RaceScreenHandler : MonoBehaviour {
 
     public void OnMainMenu()
     {
-        BikeUIHandler.bikespeedcalculator = false;
+        BikeUIHandler.bikeStopped = false;
         loading.SetActive(true);
         // The finish and crash screens leave the time scale at 0, so it is restored before
         // leaving.
@@ -71,7 +71,7 @@ public class RaceScreenHandler : MonoBehaviour {
     }
     public void OnRestart()
     {
-        BikeUIHandler.bikespeedcalculator = false;
+        BikeUIHandler.bikeStopped = false;
         loading.SetActive(true);
         Time.timeScale = 1f;
         GameObject.Find("Master").GetComponent<AudioSource>().PlayOneShot(buttonClip);

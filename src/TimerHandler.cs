@@ -185,7 +185,7 @@ public class TimerHandler : MonoBehaviour {
 	{
 		GameObject.Find("Master").GetComponent<AudioSource>().PlayOneShot(buttonClip);
 		Time.timeScale = 1f;
-		BikeUIHandler.bikespeedcalculator = false;
+		BikeUIHandler.bikeStopped = false;
 		RaceTimerHandler.raceStart = false;
 		gameOver.SetActive (false);
 		loading.SetActive (true);
@@ -196,7 +196,7 @@ public class TimerHandler : MonoBehaviour {
 
 	public void OnMainMenu ()
 	{
-		BikeUIHandler.bikespeedcalculator = false;
+		BikeUIHandler.bikeStopped = false;
 		Time.timeScale = 1f;
 		GameObject.Find("Master").GetComponent<AudioSource>().PlayOneShot(buttonClip);
 		RaceTimerHandler.raceStart = false;

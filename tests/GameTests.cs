@@ -19,7 +19,7 @@ public class GameTests
         LevelCompleteHandler.levelSelectLoad = false;
         RaceScreenHandler.raceLevelLoad = false;
         RaceTimerHandler.raceStart = false;
-        BikeUIHandler.bikespeedcalculator = false;
+        BikeUIHandler.bikeStopped = false;
         BikeScreenHandler.bikeselected = 0;
         motoselectionhandler.bikenumber = 0;
         careerlevels.careerlevelindex = 0;
