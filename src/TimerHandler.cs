@@ -95,7 +95,7 @@ public class TimerHandler : MonoBehaviour {
 		isVideo = false;
 		timeOverCalled = false;
 		adCalled = false;
-		timeText.gameObject.SetActive (true);
+		timeText.SetActive (true);
 		timeRemaining = timeLimit;
 		timeText.transform.GetChild (1).gameObject.GetComponent<Text> ().text = Mathf.Floor (timeRemaining / 60).ToString ("0") + ":" +
 		(timeRemaining % 60).ToString ("00");
